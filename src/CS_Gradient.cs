@@ -1,0 +1,124 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Builds a three-colour gradient sprite and fades it to new colours over time.
+/// </summary>
+public class CS_Gradient : MonoBehaviour
+{
+	public enum ANCHOR
+	{
+		TopLeft,    	TopCenter,    	TopRight,
+		MiddleLeft, 	MiddleCenter, 	MiddleRight,
+		BottomLeft, 	BottomCenter, 	BottomRight,
+	};
+
+	private List<GameObject>	sprites = new List<GameObject>();
+	public Sprite defualtSprite;
+	private Shader shader;
+    private SpriteRenderer sr;
+
+	void Awake ()
+	{
+		// If the shader is not found, the material gets no custom shader.
+		shader = Shader.Find("Custom/BKGradientShader");
+	}
+
+	void Update ()
+	{
+
+	}
+
+	public void Build (Color topColor, Color midColor, Color botColor)
+	{
+        GameObject go = new GameObject("Sprite");
+
+        sr = go.AddComponent<SpriteRenderer>();
+        sr.sprite = defualtSprite;
+        sr.material.shader = shader;
+
+        // The property names must match those in the shader.
+        sr.material.SetColor("_Color", topColor);
+        sr.material.SetColor("_Color2", midColor);
+        sr.material.SetColor("_Color3", botColor);
+
+        sr.material.SetFloat("_Scale", 0.5f);
+
+        sprites.Add(go);
+
+        var trans = go.GetComponent<Transform>();
+        trans.parent = transform;
+        trans.localScale = Vector3.one;
+        trans.localPosition = Vector3.zero;
+    }
+
+    List<Color> changeColor = new List<Color>();
+
+    /// <summary>
+    /// Requires Build to have run first, since sr is set only there.
+    /// </summary>
+    public void ChangeColor(Color topColor, Color midColor, Color botColor)
+    {
+        changeColor.Clear();
+        changeColor.Add(topColor);
+        changeColor.Add(midColor);
+        changeColor.Add(botColor);
+
+        Color colorTop = sr.material.GetColor("_Color");
+        Color colorMid = sr.material.GetColor("_Color2");
+        Color colorBot = sr.material.GetColor("_Color3");
+
+        // Steps through 30 changes at 0.05 s each, about 1.5 s in total; each channel moves by
+        // (target - current)/30 per step.
+        float count = 30;
+
+        changColorValue.Clear();
+        changColorValue.Add((topColor.r - colorTop.r) / count);
+        changColorValue.Add((topColor.g - colorTop.g) / count);
+        changColorValue.Add((topColor.b - colorTop.b) / count);
+
+        changColorValue.Add((midColor.r - colorMid.r) / count);
+        changColorValue.Add((midColor.g - colorMid.g) / count);
+        changColorValue.Add((midColor.b - colorMid.b) / count);
+
+        changColorValue.Add((botColor.r - colorBot.r) / count);
+        changColorValue.Add((botColor.g - colorBot.g) / count);
+        changColorValue.Add((botColor.b - colorBot.b) / count);
+
+        // A second call does not stop the running coroutine, so two fades can add their steps
+        // together.
+        StartCoroutine("CR_ChangeColor", (int)count);
+    }
+
+    List<float> changColorValue = new List<float>();
+
+    IEnumerator CR_ChangeColor(int count)
+    {
+        while (count > 0)
+        {
+            Color colorTop = sr.material.GetColor("_Color");
+            Color colorMid = sr.material.GetColor("_Color2");
+            Color colorBot = sr.material.GetColor("_Color3");
+
+            colorTop.r += changColorValue[0];
+            colorTop.g += changColorValue[1];
+            colorTop.b += changColorValue[2];
+
+            colorMid.r += changColorValue[3];
+            colorMid.g += changColorValue[4];
+            colorMid.b += changColorValue[5];
+
+            colorBot.r += changColorValue[6];
+            colorBot.g += changColorValue[7];
+            colorBot.b += changColorValue[8];
+
+            sr.material.SetColor("_Color", colorTop);
+            sr.material.SetColor("_Color2", colorMid);
+            sr.material.SetColor("_Color3", colorBot);
+
+            count--;
+            yield return new WaitForSeconds(0.05f);
+        }
+    }
+}
