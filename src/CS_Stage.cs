@@ -37,12 +37,12 @@ public class CS_Stage : MonoBehaviour {
         GameObject bkGo = null;
 
         //clear
-        if(ball != null) {
+        if(this.ball != null) {
             // The background is found before the old ball is destroyed and then moved onto the new
             // ball, which takes it along when it moves.
             bkGo = GameObject.FindGameObjectWithTag("BK");
 
-            Destroy(ball.gameObject);
+            Destroy(this.ball.gameObject);
         }
         //make
         CS_Ball ball = this.GetComponent<CS_BallMaker>().Make(skinNo);
