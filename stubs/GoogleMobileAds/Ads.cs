@@ -60,7 +60,9 @@ namespace GoogleMobileAds.Api
         protected bool loaded;
 
         public event EventHandler<EventArgs> OnAdLoaded;
+#pragma warning disable CS0067 // A blank ad never fails to load.
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+#pragma warning restore CS0067
 
         public void LoadAd(AdRequest request)
         {
