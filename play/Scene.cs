@@ -268,11 +268,17 @@ public class Scene
     }
 
     /// <summary>
-    /// The active object of that name under the canvas, depth first, or null.
+    /// The active object under the canvas, depth first, named name or reached by a path such as
+    /// "BtnRestart/TextScore"; null if there is none.
     /// </summary>
     public GameObject Find(string name)
     {
-        return Find(canvas.transform, name);
+        GameObject found = canvas;
+        foreach (string part in name.Split('/'))
+        {
+            found = found == null ? null : Find(found.transform, part);
+        }
+        return found;
     }
 
     private static GameObject Find(Transform parent, string name)

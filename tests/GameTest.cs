@@ -45,6 +45,39 @@ public abstract class GameTest : IDisposable
         return session.scene.Find(name);
     }
 
+    /// <summary>
+    /// A drag with the mouse from (360, 300) by dx, dy screen pixels, released where it ends.
+    /// </summary>
+    protected void Shoot(int dx, int dy)
+    {
+        Run("mouse down 360 300", "mouse move " + (360 + dx) + " " + (300 + dy), "mouse up " + (360 + dx) + " " + (300 + dy));
+    }
+
+    /// <summary>
+    /// Takes the wall away, so that a flight is not cut short by it.
+    /// </summary>
+    protected void WallOff()
+    {
+        GameObject.FindGameObjectWithTag("Wall").SetActive(false);
+    }
+
+    /// <summary>
+    /// The value saved under key in the PlayerPrefs file, or null.
+    /// </summary>
+    protected string Saved(string key)
+    {
+        foreach (string line in File.ReadAllLines(prefs))
+        {
+            if (line.StartsWith(key + "=")) return line.Substring(key.Length + 1);
+        }
+        return null;
+    }
+
+    protected string Text(string name)
+    {
+        return Find(name).GetComponent<UnityEngine.UI.Text>().text;
+    }
+
     public void Dispose()
     {
         Console.SetOut(console);
