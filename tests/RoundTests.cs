@@ -125,17 +125,15 @@ public class RoundTests : GameTest
     [Fact]
     public void TheBallPassingAJewelCollectsAndSavesIt()
     {
-        Start();
-        Run("level 100");
-        WallOff();
-        Shoot(0, 120);
-        GameObject jewel = Boxes().Find(box => box.transform.childCount > 0 && box.transform.GetChild(0).GetComponent<CS_Jewel>() != null).transform.GetChild(0).gameObject;
-        Ball.transform.position = jewel.transform.position + new Vector3(0.1f, 0f, 0f);
-        Run("wait 0.1");
+        // With seed 21 the middle box of level 1 holds a jewel, on the way to the goal.
+        Start(21);
+        Run("click BtnStartTouch");
+        Shoot(60, 120);
+        Run("wait 1.1");
 
         Assert.Equal(1, Game.playerMgr.GetJewel());
         Assert.Equal("1", Text("TextJewel"));
-        Assert.Equal("+1", Find("TxtGainJewel(Clone)").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("+1", Text("TxtGainJewel(Clone)"));
         Assert.Equal("1", Saved("jewel"));
     }
 
