@@ -156,10 +156,9 @@ namespace UnityEngine
 
     public class Camera : Component
     {
-        public const float ScreenWidth = 720f;
-        public const float ScreenHeight = 1280f;
-
-        public float orthographicSize = 5f;
+        private const float ScreenWidth = 720f;
+        private const float ScreenHeight = 1280f;
+        private const float orthographicSize = 5f;
 
         /// <summary>
         /// The first active camera tagged MainCamera.

@@ -14,7 +14,7 @@ namespace UnityEngine
         private static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
         private static int loading;
 
-        public static int frameCount { get; private set; }
+        internal static int frameCount { get; private set; }
 
         public static void Reset()
         {
