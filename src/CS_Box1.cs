@@ -81,7 +81,7 @@ public class CS_Box1 : CS_Box
 
     public override float getTopY()
     {
-        return transform.localPosition.y + HEGIHT;
+        return transform.localPosition.y + getLength();
     }
 
     private float getLength()

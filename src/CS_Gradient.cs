@@ -86,8 +86,8 @@ public class CS_Gradient : MonoBehaviour
         changColorValue.Add((botColor.g - colorBot.g) / count);
         changColorValue.Add((botColor.b - colorBot.b) / count);
 
-        // A second call does not stop the running coroutine, so two fades can add their steps
-        // together.
+        // A second call stops the running fade first, so only the new steps apply.
+        StopCoroutine("CR_ChangeColor");
         StartCoroutine("CR_ChangeColor", (int)count);
     }
 

@@ -36,8 +36,8 @@ public class CS_MobileAds : MonoBehaviour {
     }
 
     public void ViewAdsIntersitial() {
-        // Nothing is shown or reloaded when the interstitial is not ready; it is requested only
-        // once, in Start.
+        // Nothing is shown when the interstitial is not ready; a shown one is used up, and a new
+        // one is requested when it closes.
         if (this.interstitial.IsLoaded()) {
             this.interstitial.Show();
         }
@@ -87,9 +87,15 @@ public class CS_MobileAds : MonoBehaviour {
         this.interstitial = new InterstitialAd(adUnitIdInterstitial);
         this.interstitial.OnAdLoaded += this.HandleOnAdLoaded;
         this.interstitial.OnAdFailedToLoad += this.HandleOnAdFailedToLoad;
+        this.interstitial.OnAdClosed += this.HandleInterstitialClosed;
 
         AdRequest request = new AdRequest.Builder().Build();
         this.interstitial.LoadAd(request);
+    }
+
+    public void HandleInterstitialClosed(object sender, EventArgs args) {
+        this.interstitial.Destroy();
+        RequestInterstitial();
     }
 
 

@@ -147,6 +147,10 @@ public class CS_TouchMgr : MonoBehaviour
         {
             if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) == true) 
             {
+                // A drag that reaches UI is dropped as if released: the guide hides and, unless the
+                // game is paused, the ball's speed comes back.
+                if (beginPos != Vector3.zero && gameMgr.GetPause () == false)   ball.ResetSlow ();
+                guide.gameObject.SetActive (false);
                 beginPos = Vector3.zero;
                 gameMgr.uiMgr.layerTouch.SetActive (false);
                 return;
@@ -177,6 +181,8 @@ public class CS_TouchMgr : MonoBehaviour
         {
             if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject () == true) 
             {
+                if (beginPos != Vector3.zero && gameMgr.GetPause () == false)   ball.ResetSlow ();
+                guide.gameObject.SetActive (false);
                 beginPos = Vector3.zero;
                 gameMgr.uiMgr.layerTouch.SetActive (false);
                 return;

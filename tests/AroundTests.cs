@@ -190,7 +190,7 @@ public class AroundTests : GameTest
     }
 
     [Fact]
-    public void TheAdsLoadAtStartAndTheInterstitialShowsOnlyOnce()
+    public void TheAdsLoadAtStartAndAShownInterstitialIsLoadedAgain()
     {
         Start();
         Assert.Contains("[Ads] banner", output.ToString());
@@ -199,7 +199,7 @@ public class AroundTests : GameTest
         Assert.Contains("RequestRewardBasedVideo", messages);
 
         Run("click BtnDev", "click BtnDev", "click AdsInter", "click AdsInter");
-        Assert.Equal(2, output.ToString().Split("[Ads] interstitial").Length);
+        Assert.Equal(3, output.ToString().Split("[Ads] interstitial").Length);
     }
 
     [Fact]

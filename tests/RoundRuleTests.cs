@@ -90,6 +90,16 @@ public class RoundRuleTests : GameTest
     }
 
     [Fact]
+    public void TheStepIsTheFirstBoxWhoseTopAtItsOwnScaleIsAboveTheBall()
+    {
+        Start(3);
+        Run("level 2");
+        // Box 2 of this stage is a square at scale 1.8, centred at height 3.9: its top is 4.8.
+        Assert.Equal(2, Game.stage.checkStep(new Vector3(0f, 4.75f, 0f)));
+        Assert.Equal(3, Game.stage.checkStep(new Vector3(0f, 4.85f, 0f)));
+    }
+
+    [Fact]
     public void TheScoreAddsTheLevelWithASoundForAStepAndNothingForStepZero()
     {
         Start();

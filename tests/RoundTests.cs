@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using GooglePlayGames;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 /// <summary>
@@ -80,6 +81,25 @@ public class RoundTests : GameTest
         Run("mouse move 420 300", "mouse up 420 300", "wait 0.1");
         Assert.Equal(1f, Time.timeScale);
         AssertNear(new Vector3(2f, 0f, 0f), Velocity());
+    }
+
+    [Theory]
+    [InlineData("mouse")]
+    [InlineData("touch")]
+    public void AReAimThatSlidesOntoAButtonIsDroppedWithTimeAndTheGuideBackToNormal(string pointer)
+    {
+        Start();
+        Run("click BtnStartTouch");
+        Shoot(60, 120);
+        Run("wait 0.3", pointer + " down 360 300", pointer + " move 420 300");
+        Assert.Equal(0.2f, Time.timeScale);
+        Assert.NotNull(GameObject.FindGameObjectWithTag("Guide"));
+
+        EventSystem.current.pointerOverButton = true;
+        session.Wait(Session.FrameSeconds);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(CS_Ball.STATE.MOVE, Ball.GetState());
+        Assert.Null(GameObject.FindGameObjectWithTag("Guide"));
     }
 
     [Fact]

@@ -1,6 +1,6 @@
 // Stand-in for Google Mobile Ads: a requested ad is a blank one that loads at once, and showing
-// an ad prints which one shows. A shown interstitial or rewarded video is used up until it is
-// loaded again. The ad service itself is not rebuilt.
+// an ad prints which one shows. A shown interstitial or rewarded video closes at once and is used
+// up until it is loaded again. The ad service itself is not rebuilt.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -99,11 +99,19 @@ namespace GoogleMobileAds.Api
         {
         }
 
+        public event EventHandler<EventArgs> OnAdClosed;
+
         public void Show()
         {
             if (!loaded) return;
             loaded = false;
             Print();
+            OnAdClosed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Destroy()
+        {
+            loaded = false;
         }
     }
 
