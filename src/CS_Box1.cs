@@ -7,7 +7,7 @@ using UnityEngine;
 public class CS_Box1 : CS_Box
 {
     static float LENGTH = 1.0f;
-    static float HEGIHT = 1.0f;
+    static float HEIGHT = 1.0f;
 	// Use this for initialization
 	void Start ()
     {
@@ -86,7 +86,7 @@ public class CS_Box1 : CS_Box
 
     private float getLength()
     {
-        // Half of HEGIHT times the y scale; a scale of 2 gives 1.0.
-        return ((HEGIHT / 2.0f) * transform.localScale.y);
+        // Half of HEIGHT times the y scale; a scale of 2 gives 1.0.
+        return ((HEIGHT / 2.0f) * transform.localScale.y);
     }
 }

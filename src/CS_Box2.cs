@@ -7,7 +7,7 @@ using UnityEngine;
 public class CS_Box2 : CS_Box
 {
     static float LENGTH = 4.0f;
-    static float HEGIHT = 2.0f;
+    static float HEIGHT = 2.0f;
 
 	// Use this for initialization
 	void Start ()
@@ -34,7 +34,7 @@ public class CS_Box2 : CS_Box
 
     public override float GetMakeMoveHeight()
     {
-        return HEGIHT / 2.0f;
+        return HEIGHT / 2.0f;
     }
 
     public override void WallMoveXUp(ref Vector2 focus)
@@ -69,19 +69,19 @@ public class CS_Box2 : CS_Box
     {
         base.WallMoveYUp(ref focus, ref points);
         // One step up covers the whole height of 2 and is recorded as a path point.
-        focus.y += HEGIHT;
+        focus.y += HEIGHT;
         points.Add(focus);
     }
 
     public override void WallMoveYDown(ref Vector2 focus, ref List<Vector2> points)
     {
         base.WallMoveYDown(ref focus, ref points);
-        focus.y -= HEGIHT;
+        focus.y -= HEIGHT;
         points.Add(focus);
     }
 
     public override float getTopY()
     {
-        return transform.localPosition.y + HEGIHT / 2.0f;
+        return transform.localPosition.y + HEIGHT / 2.0f;
     }
 }

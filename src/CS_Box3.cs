@@ -7,7 +7,7 @@ using UnityEngine;
 public class CS_Box3 : CS_Box
 {
     static float LENGTH = 2.0f;
-    static float HEGIHT = 4.0f;
+    static float HEIGHT = 4.0f;
     // Use this for initialization
     void Start ()
     {
@@ -32,7 +32,7 @@ public class CS_Box3 : CS_Box
 
     public override float GetMakeMoveHeight()
     {
-        return HEGIHT / 2.0f;
+        return HEIGHT / 2.0f;
     }
 
     public override void WallMoveXUp(ref Vector2 focus)
@@ -67,19 +67,19 @@ public class CS_Box3 : CS_Box
     {
         base.WallMoveYUp(ref focus, ref points);
         // Climbs the full height of 4 in one step and records that point.
-        focus.y += HEGIHT;
+        focus.y += HEIGHT;
         points.Add(focus);
     }
 
     public override void WallMoveYDown(ref Vector2 focus, ref List<Vector2> points)
     {
         base.WallMoveYDown(ref focus, ref points);
-        focus.y -= HEGIHT;
+        focus.y -= HEIGHT;
         points.Add(focus);
     }
 
     public override float getTopY()
     {
-        return transform.localPosition.y + HEGIHT / 2.0f;
+        return transform.localPosition.y + HEIGHT / 2.0f;
     }
 }

@@ -7,7 +7,7 @@ using UnityEngine;
 public class CS_Box4 : CS_Box
 {
     static float LENGTH = 2.0f;
-    static float HEGIHT = 4.0f;
+    static float HEIGHT = 4.0f;
 
     void Start()
     {
@@ -33,7 +33,7 @@ public class CS_Box4 : CS_Box
 
     public override float GetMakeMoveHeight()
     {
-        return HEGIHT / 2.0f;
+        return HEIGHT / 2.0f;
     }
 
     public override void WallMoveXUp(ref Vector2 focus)
@@ -67,25 +67,25 @@ public class CS_Box4 : CS_Box
     {
         base.WallMoveYUp(ref focus, ref points);
         // Records three points in order: half height, the jog 2 units left, then the top.
-        focus.y += HEGIHT / 2.0f;
+        focus.y += HEIGHT / 2.0f;
         points.Add(focus);
 
         focus.x -= 2.0f;
         points.Add(focus);
 
-        focus.y += HEGIHT / 2.0f;
+        focus.y += HEIGHT / 2.0f;
         points.Add(focus);
     }
 
     public override void WallMoveYDown(ref Vector2 focus, ref List<Vector2> points)
     {
         base.WallMoveYDown(ref focus, ref points);
-        focus.y -= HEGIHT;
+        focus.y -= HEIGHT;
         points.Add(focus);
     }
 
     public override float getTopY()
     {
-        return transform.localPosition.y + HEGIHT / 2.0f;
+        return transform.localPosition.y + HEIGHT / 2.0f;
     }
 }

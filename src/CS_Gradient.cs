@@ -73,25 +73,25 @@ public class CS_Gradient : MonoBehaviour
         // (target - current)/30 per step.
         float count = 30;
 
-        changColorValue.Clear();
-        changColorValue.Add((topColor.r - colorTop.r) / count);
-        changColorValue.Add((topColor.g - colorTop.g) / count);
-        changColorValue.Add((topColor.b - colorTop.b) / count);
+        changeColorValue.Clear();
+        changeColorValue.Add((topColor.r - colorTop.r) / count);
+        changeColorValue.Add((topColor.g - colorTop.g) / count);
+        changeColorValue.Add((topColor.b - colorTop.b) / count);
 
-        changColorValue.Add((midColor.r - colorMid.r) / count);
-        changColorValue.Add((midColor.g - colorMid.g) / count);
-        changColorValue.Add((midColor.b - colorMid.b) / count);
+        changeColorValue.Add((midColor.r - colorMid.r) / count);
+        changeColorValue.Add((midColor.g - colorMid.g) / count);
+        changeColorValue.Add((midColor.b - colorMid.b) / count);
 
-        changColorValue.Add((botColor.r - colorBot.r) / count);
-        changColorValue.Add((botColor.g - colorBot.g) / count);
-        changColorValue.Add((botColor.b - colorBot.b) / count);
+        changeColorValue.Add((botColor.r - colorBot.r) / count);
+        changeColorValue.Add((botColor.g - colorBot.g) / count);
+        changeColorValue.Add((botColor.b - colorBot.b) / count);
 
         // A second call stops the running fade first, so only the new steps apply.
         StopCoroutine("CR_ChangeColor");
         StartCoroutine("CR_ChangeColor", (int)count);
     }
 
-    List<float> changColorValue = new List<float>();
+    List<float> changeColorValue = new List<float>();
 
     IEnumerator CR_ChangeColor(int count)
     {
@@ -101,17 +101,17 @@ public class CS_Gradient : MonoBehaviour
             Color colorMid = sr.material.GetColor("_Color2");
             Color colorBot = sr.material.GetColor("_Color3");
 
-            colorTop.r += changColorValue[0];
-            colorTop.g += changColorValue[1];
-            colorTop.b += changColorValue[2];
+            colorTop.r += changeColorValue[0];
+            colorTop.g += changeColorValue[1];
+            colorTop.b += changeColorValue[2];
 
-            colorMid.r += changColorValue[3];
-            colorMid.g += changColorValue[4];
-            colorMid.b += changColorValue[5];
+            colorMid.r += changeColorValue[3];
+            colorMid.g += changeColorValue[4];
+            colorMid.b += changeColorValue[5];
 
-            colorBot.r += changColorValue[6];
-            colorBot.g += changColorValue[7];
-            colorBot.b += changColorValue[8];
+            colorBot.r += changeColorValue[6];
+            colorBot.g += changeColorValue[7];
+            colorBot.b += changeColorValue[8];
 
             sr.material.SetColor("_Color", colorTop);
             sr.material.SetColor("_Color2", colorMid);

@@ -10,7 +10,7 @@ public class CS_Skin : MonoBehaviour {
 
     private CS_GameMgr gameMgr;
 
-    private Dictionary<int, CS_SkinInfo> skinIinfoes = new Dictionary<int, CS_SkinInfo>();
+    private Dictionary<int, CS_SkinInfo> skinInfos = new Dictionary<int, CS_SkinInfo>();
 
     class CS_SkinInfo
     {
@@ -45,19 +45,19 @@ public class CS_Skin : MonoBehaviour {
     /// </summary>
     private void LoadSkinInfo()
     {
-        skinIinfoes.Add(1, new CS_SkinInfo(1, "red", 0));
-        skinIinfoes.Add(2, new CS_SkinInfo(2, "blue", 10));
-        skinIinfoes.Add(3, new CS_SkinInfo(3, "green", 20));
-        skinIinfoes.Add(4, new CS_SkinInfo(4, "cube", 30));
-        skinIinfoes.Add(5, new CS_SkinInfo(5, "rocket", 40));
-        skinIinfoes.Add(6, new CS_SkinInfo(6, "flower", 50));
-        skinIinfoes.Add(7, new CS_SkinInfo(7, "jewel", 60));
-        skinIinfoes.Add(8, new CS_SkinInfo(8, "smile", 80));
-        skinIinfoes.Add(9, new CS_SkinInfo(9, "star", 100));
+        skinInfos.Add(1, new CS_SkinInfo(1, "red", 0));
+        skinInfos.Add(2, new CS_SkinInfo(2, "blue", 10));
+        skinInfos.Add(3, new CS_SkinInfo(3, "green", 20));
+        skinInfos.Add(4, new CS_SkinInfo(4, "cube", 30));
+        skinInfos.Add(5, new CS_SkinInfo(5, "rocket", 40));
+        skinInfos.Add(6, new CS_SkinInfo(6, "flower", 50));
+        skinInfos.Add(7, new CS_SkinInfo(7, "jewel", 60));
+        skinInfos.Add(8, new CS_SkinInfo(8, "smile", 80));
+        skinInfos.Add(9, new CS_SkinInfo(9, "star", 100));
     }
 
     private void CreateSkinIcons() {
-        if (skinIinfoes.Count == 0)
+        if (skinInfos.Count == 0)
             LoadSkinInfo();
 
         icons.Clear();
@@ -85,7 +85,7 @@ public class CS_Skin : MonoBehaviour {
             icon.transform.localPosition = new Vector3(x, y, 0);
             icon.transform.localScale = Vector3.one;
 
-            CS_SkinInfo info = skinIinfoes[i];
+            CS_SkinInfo info = skinInfos[i];
             icon.GetComponent<CS_SkinBtn>().SetSkinInfo(info.skinNo, info.name, info.price);
             icons.Add(icon);
         }
