@@ -10,7 +10,7 @@ public class CS_Ball : MonoBehaviour
 {
     protected List<CS_Box> boxes = new List<CS_Box>();
     public int skinNo;
-    protected CS_GameMgr gameMgr; //summary(CS_Ball.cs) : GameMgr.
+    protected CS_GameMgr gameMgr;
     protected CS_Camera mainCamera;
     protected Rigidbody2D ballRigidbody;
     protected STATE state;
@@ -387,10 +387,10 @@ public class CS_Ball : MonoBehaviour
     /// </summary>
     protected void CreateFeverUI()
     {
-        var createChannel1UI = GameObject.FindGameObjectWithTag("FeverUI");
-        if (createChannel1UI != null)
+        var oldFeverUI = GameObject.FindGameObjectWithTag("FeverUI");
+        if (oldFeverUI != null)
         {
-            Destroy(createChannel1UI, 0);
+            Destroy(oldFeverUI, 0);
         }
         GameObject go = Instantiate(Resources.Load("Ball/Fever/Fever_" + skinNo, typeof(GameObject))) as GameObject;
         go.tag = "FeverUI";

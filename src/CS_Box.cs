@@ -78,9 +78,9 @@ public class CS_Box : MonoBehaviour
 
     public void CreatePoint()
     {
-        GameObject bc = Instantiate(Resources.Load("Point", typeof(GameObject))) as GameObject;
-        bc.transform.SetParent(transform);
-        bc.transform.localPosition = Vector3.zero;
+        GameObject point = Instantiate(Resources.Load("Point", typeof(GameObject))) as GameObject;
+        point.transform.SetParent(transform);
+        point.transform.localPosition = Vector3.zero;
         // Hides the block's sprite wherever a sprite mask covers it.
         GetComponent<SpriteRenderer>().maskInteraction = SpriteMaskInteraction.VisibleOutsideMask;
     }
