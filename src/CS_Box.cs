@@ -69,7 +69,7 @@ public class CS_Box : MonoBehaviour
 
         // The current local x becomes the sway centre, so position the block before calling this.
         centerX = transform.localPosition.x;
-        isRight = Random.Range(0, 2) == 0 ? true : false;
+        isRight = Random.Range(0, 2) == 0;
         // Speed is drawn from 0.1 up to speedMax; with speedMax 0.6 a block moves between 0.1 and
         // 0.6 units per second.
         speed = Random.Range(0.1f, this.speedMax);

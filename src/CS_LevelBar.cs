@@ -24,15 +24,13 @@ public class CS_LevelBar : MonoBehaviour {
         // Otherwise it moves at (340 / maxIndex) * 10 per second, e.g. 340 units/s when maxIndex
         // is 10.
         if(objLeveBar.transform.localPosition.x + Time.deltaTime * 500f > destX) {
-            Vector3 v = new Vector3(destX, 0, 0);
-            objLeveBar.transform.localPosition = v;
+            objLeveBar.transform.localPosition = new Vector3(destX, 0, 0);
         }
         else if (objLeveBar.transform.localPosition.x < destX) {
-            objLeveBar.transform.Translate(Vector3.right * Time.deltaTime * (340f / (float)maxIndex) * 10f);
+            objLeveBar.transform.Translate(Vector3.right * Time.deltaTime * (340f / maxIndex) * 10f);
         }
         else {
-            Vector3 v = new Vector3(destX, 0, 0);
-            objLeveBar.transform.localPosition = v;
+            objLeveBar.transform.localPosition = new Vector3(destX, 0, 0);
         }
     }
 
@@ -58,7 +56,7 @@ public class CS_LevelBar : MonoBehaviour {
         if (curIndex >= index)
             return;
         // Example: maxIndex 10, curIndex 2 gives destX = -340 + 3 * 34 = -238.
-        destX = -340 + (float)(curIndex + 1) * (340f / (float)maxIndex);
+        destX = -340 + (curIndex + 1) * (340f / maxIndex);
         curIndex = index;
 
         gameMgr.uiMgr.textScore.GetComponent<CS_Score>().UpdateScore(gameMgr.playerMgr.GetLevel(), curIndex);

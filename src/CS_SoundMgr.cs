@@ -16,7 +16,7 @@ public class CS_SoundMgr : MonoBehaviour {
         gameMgr = GameObject.FindGameObjectWithTag("GameMgr").GetComponent<CS_GameMgr>();
 
         // A stored 0 means sound on; any other value means muted.
-        isMute = PlayerPrefs.GetInt("isMute", 0) == 0 ? false : true;
+        isMute = PlayerPrefs.GetInt("isMute", 0) != 0;
         asScore.mute = isMute;
         asDeath.mute = isMute;
 
