@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class CS_TouchPoint : MonoBehaviour {
     const float SCALE_MAX = 5.0f;
     const float SCALE_MIN = 3.0f;
-    float scale = 3;
+    float scale = SCALE_MIN;
 
     Image image;
 
